@@ -1,0 +1,39 @@
+namespace Caldalix.UI
+{
+    using System.ComponentModel.Design;
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// Base form of the suite: a back panel that fills the form and holds its content, and a
+    /// service container through which the form's controls find each other's services.
+    /// </summary>
+    public class ChamForm : Form
+    {
+        private ChamPanel backPanel;
+        private ServiceContainer serviceContainer = new ServiceContainer();
+
+        public ChamForm()
+        {
+            this.backPanel = new ChamPanel();
+            this.backPanel.Dock = DockStyle.Fill;
+            this.backPanel.Name = "BackPanel";
+            this.Controls.Add(this.backPanel);
+        }
+
+        /// <summary>
+        /// The panel that holds the form's content.
+        /// </summary>
+        public ChamPanel BackPanel
+        {
+            get { return this.backPanel; }
+        }
+
+        /// <summary>
+        /// Services registered by the form, such as the status service.
+        /// </summary>
+        public ServiceContainer ServiceContainer
+        {
+            get { return this.serviceContainer; }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Caldalix.UI
+{
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// The suite's help provider.
+    /// </summary>
+    public class ChamHelpProvider : HelpProvider
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace Caldalix.UI
+{
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// The suite's link label.
+    /// </summary>
+    public class ChamLinkLabel : LinkLabel
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace Caldalix.UI
+{
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// The suite's Panel.
+    /// </summary>
+    public class ChamPanel : Panel
+    {
+    }
+}

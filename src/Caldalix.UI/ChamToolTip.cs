@@ -1,0 +1,11 @@
+namespace Caldalix.UI
+{
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// The suite's tool tip.
+    /// </summary>
+    public class ChamToolTip : ToolTip
+    {
+    }
+}
