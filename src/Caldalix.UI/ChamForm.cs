@@ -18,6 +18,7 @@ namespace Caldalix.UI
             this.backPanel.Dock = DockStyle.Fill;
             this.backPanel.Name = "BackPanel";
             this.Controls.Add(this.backPanel);
+            this.KeyPreview = true;
         }
 
         /// <summary>
@@ -34,6 +35,19 @@ namespace Caldalix.UI
         public ServiceContainer ServiceContainer
         {
             get { return this.serviceContainer; }
+        }
+
+        /// <summary>
+        /// F1 raises HelpRequested, as Windows does; Mono does not turn the key into a help request.
+        /// </summary>
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.F1)
+            {
+                e.Handled = true;
+                this.OnHelpRequested(new HelpEventArgs(Control.MousePosition));
+            }
+            base.OnKeyDown(e);
         }
     }
 }
