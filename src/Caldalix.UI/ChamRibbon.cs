@@ -50,7 +50,11 @@ namespace Caldalix.UI
         private void items_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
             this.SuspendLayout();
-            this.Controls.Clear();
+            // Disposing a control also takes it out of the ribbon.
+            while (this.Controls.Count > 0)
+            {
+                this.Controls[0].Dispose();
+            }
             string groupName = null;
             Control last = null;
             foreach (ChamRibbonItem item in this.items)
