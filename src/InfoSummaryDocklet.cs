@@ -1,5 +1,7 @@
 namespace Caldalix.Host.SuiteManager
 {
+	using System;
+
 	using Caldalix.Suite;
     using Caldalix.Suite.Net;
     using Caldalix.Suite.Admin;
@@ -62,8 +64,8 @@ namespace Caldalix.Host.SuiteManager
             BrowserManager bMan = new BrowserManager();
             // BrowserManager turns this relative servlet path into a full address. The page loads
             // in the inherited WebBrowser, and the summary values travel as query parameters.
-            string url = bMan.GetBSIWebUrl("servlet/com.bsi.servlets.AdminServlet?cmd=appinfosummary" + "&dbId=" + databaseIdentifier + "&dbPlatform=" + databasePlatform
-                + "&loginName=" + loginName + "&fullName=" + userFullName
+            string url = bMan.GetBSIWebUrl("servlet/com.bsi.servlets.AdminServlet?cmd=appinfosummary" + "&dbId=" + Uri.EscapeDataString(databaseIdentifier) + "&dbPlatform=" + Uri.EscapeDataString(databasePlatform)
+                + "&loginName=" + Uri.EscapeDataString(loginName) + "&fullName=" + Uri.EscapeDataString(userFullName)
                 + "&user_id=" + user_id + "&appName=Suite%20Manager");
 
 

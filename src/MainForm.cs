@@ -164,7 +164,7 @@ namespace Caldalix.Host.SuiteManager
 
                 // The match is case-insensitive and can occur anywhere in the path, so ".html"
                 // also matches.
-                if (helpfile.ToLower().IndexOf(".htm") != -1) //in case the admin entered a specific .htm file
+                if (helpfile != null && helpfile.ToLower().IndexOf(".htm") != -1) //in case the admin entered a specific .htm file
                 {
                     int index = helpfile.LastIndexOf("/");
                     if (index == -1)//didnt find / so now look for \
@@ -221,8 +221,6 @@ namespace Caldalix.Host.SuiteManager
                 {
                     TraceUtil.TraceException(ex, true);
                 }
-
-                base.OnClosed(e);
             }
         }
     }

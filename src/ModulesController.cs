@@ -245,9 +245,10 @@ namespace Caldalix.Host.SuiteManager
         }
 
         /// <summary>
-        /// Clears and refills the ribbon from assemblies in the executable's folder. A file that
-        /// fails to load is skipped. Every type that implements IAdminModule, other than the two
-        /// base types, is created, and only modules with IsAvailable set are listed.
+        /// Clears and refills the ribbon from the Caldalix.Suite.Admin.*.dll assemblies in the
+        /// executable's folder. A file that fails to load, or whose types fail to load, is skipped.
+        /// Every type that implements IAdminModule, other than the two base types, is created, and
+        /// only modules with IsAvailable set are listed.
         /// </summary>
         public void RebuildModules()
         {
@@ -267,18 +268,19 @@ namespace Caldalix.Host.SuiteManager
                     string suiteFile = suiteFiles[i];
 
                     //#5474 ** 019
-                    if (suiteFile.StartsWith("Caldalix.Suite.Admin.") || suiteFile.EndsWith(".dll"))
+                    if (Path.GetFileName(suiteFile).StartsWith("Caldalix.Suite.Admin.") && suiteFile.EndsWith(".dll"))
                     {
                         Assembly adminAssembly = null;
+                        Type[] pluginTypes;
                         try
                         {
                             adminAssembly = Assembly.LoadFile(suiteFile);
+                            pluginTypes = adminAssembly.GetTypes();
                         }
                         catch (Exception)
                         {
                             continue;
                         }
-                        Type[] pluginTypes = adminAssembly.GetTypes();
                         foreach (Type pluginType in pluginTypes)
                         {
                             if (pluginType != typeof(IAdminModule) && pluginType != typeof(BaseAdminModule) &&

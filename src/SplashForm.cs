@@ -44,8 +44,11 @@ namespace Caldalix.Host.SuiteManager
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			base.OnPaint(e);
-			Image imgImage = new Bitmap(Assembly.GetExecutingAssembly().GetManifestResourceStream("Caldalix.Host.SuiteManager.Galsator-shadow.gif"));
-			e.Graphics.DrawImageUnscaled(imgImage, Point.Empty);
+			using (System.IO.Stream imgStream = Assembly.GetExecutingAssembly().GetManifestResourceStream("Caldalix.Host.SuiteManager.Galsator-shadow.gif"))
+			using (Image imgImage = new Bitmap(imgStream))
+			{
+				e.Graphics.DrawImageUnscaled(imgImage, Point.Empty);
+			}
 		}
 
 		protected override void OnShown(EventArgs e)

@@ -1,11 +1,14 @@
 namespace Caldalix.Host.SuiteManager.Tests
 {
+    using System.CodeDom.Compiler;
+    using System.IO;
     using System.Linq;
     using System.Windows.Forms;
 
     using Caldalix.Suite;
     using Caldalix.Suite.Admin;
     using Caldalix.UI;
+    using Microsoft.CSharp;
     using Xunit;
 
     public class ModulesControllerTests
@@ -43,6 +46,33 @@ namespace Caldalix.Host.SuiteManager.Tests
                 Assert.Null(docklet.Parent);
                 Assert.True(frontPagePanel.Visible);
                 Assert.False(modulePanel.Visible);
+            }
+        }
+
+        [Fact]
+        public void RibbonSkipsALibraryWhoseTypesCannotLoad()
+        {
+            string missingBase = Path.Combine(Path.GetTempPath(), "MissingBase.dll");
+            string broken = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Caldalix.Suite.Admin.Broken.dll");
+            using (CSharpCodeProvider compiler = new CSharpCodeProvider())
+            {
+                Assert.Empty(compiler.CompileAssemblyFromSource(
+                    new CompilerParameters(new string[0], missingBase), "public class MissingBase {}").Errors);
+                Assert.Empty(compiler.CompileAssemblyFromSource(
+                    new CompilerParameters(new[] { missingBase }, broken), "public class Broken : MissingBase {}").Errors);
+            }
+            try
+            {
+                using (ChamForm form = new ChamForm())
+                {
+                    new ModulesController(form.BackPanel);
+                    ChamRibbon ribbon = (ChamRibbon)form.BackPanel.Controls[0].Controls[0];
+                    Assert.Equal(new[] { "Session", "Notes" }, ribbon.Items.Select(item => item.Text));
+                }
+            }
+            finally
+            {
+                File.Delete(broken);
             }
         }
     }

@@ -50,7 +50,7 @@ namespace Caldalix.Host.SuiteManager.Tests
             }
             Assert.Contains("NavigateToBSIWebUrl(System.Windows.Forms.WebBrowser, http://localhost:8080/servlet/"
                 + "com.bsi.servlets.AdminServlet?cmd=appinfosummary&dbId=SUITEDB01&dbPlatform=PostgreSQL&loginName=jdoe"
-                + "&fullName=Jane Doe&user_id=2&appName=Suite%20Manager)", trace.ToString());
+                + "&fullName=Jane%20Doe&user_id=2&appName=Suite%20Manager)", trace.ToString());
         }
     }
 }
