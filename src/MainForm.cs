@@ -192,10 +192,8 @@ namespace Caldalix.Host.SuiteManager
                 return;
             }
 
-            string helpnamespace = helpfile;
-
-            this.helpSuiteMan.HelpNamespace = helpnamespace;
-            System.Windows.Forms.Help.ShowHelp(this, helpnamespace);
+            this.helpSuiteMan.HelpNamespace = helpfile;
+            System.Windows.Forms.Help.ShowHelp(this, helpfile);
         }
 
         private void MainForm_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
