@@ -317,7 +317,7 @@ namespace Caldalix.Host.SuiteManager
                 {
                     var ribbonItem = new ChamRibbonItem();
                     ribbonItem.GroupName = adminModule.Category;
-                    ribbonItem.Icon = ((ISMToolBarObject)adminModule).Icon;
+                    ribbonItem.Icon = adminModule.Icon;
                     // ribbon_ItemClick reads this Tag back to launch the module.
                     ribbonItem.Tag = adminModule;
                     ribbonItem.Text = adminModule.Caption;
@@ -355,8 +355,7 @@ namespace Caldalix.Host.SuiteManager
             }
 
             var serviceContainer = chamForm.ServiceContainer;
-            var statusService = (IStatusService)serviceContainer.GetService(typeof(IStatusService));
-            return statusService;
+            return (IStatusService)serviceContainer.GetService(typeof(IStatusService));
         }
 
     }
