@@ -73,6 +73,7 @@ namespace Caldalix.Host.SuiteManager.Tests
             finally
             {
                 File.Delete(broken);
+                File.Delete(missingBase);
             }
         }
     }
